@@ -41,7 +41,7 @@ namespace ELDALIA.LORDEBEX.Licensing.UI.Forms
             lblIdentifiantMachine.Name = "lblIdentifiantMachine";
             lblIdentifiantMachine.Size = new System.Drawing.Size(123, 15);
             lblIdentifiantMachine.TabIndex = 0;
-            lblIdentifiantMachine.Text = "Indentifiant machine :";
+            lblIdentifiantMachine.Text = "Identifiant machine :";
             // 
             // txtMachineId
             // 
